@@ -189,6 +189,17 @@ namespace UnityEngine
             return Values.TryGetValue(key, out value) ? float.Parse(value, CultureInfo.InvariantCulture) : defaultValue;
         }
 
+        public static string GetString(string key, string defaultValue)
+        {
+            string value;
+            return Values.TryGetValue(key, out value) ? value : defaultValue;
+        }
+
+        public static void SetString(string key, string value)
+        {
+            Set(key, value);
+        }
+
         public static void SetInt(string key, int value)
         {
             Set(key, value.ToString(CultureInfo.InvariantCulture));

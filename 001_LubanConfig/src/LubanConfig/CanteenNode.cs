@@ -58,6 +58,7 @@ public class CanteenNode : MonoBehaviour
         {
             isEatCdTimeDown = true;
             eatCdTxt.text = PlayerData.instance.GetEatCD();
+            CancelInvoke();
             Invoke("updateCd", 1);
         }
     }

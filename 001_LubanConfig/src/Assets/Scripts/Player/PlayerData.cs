@@ -407,7 +407,7 @@ class PlayerData
         PlayerPrefs.SetInt("kgLv", kgLv);
         PlayerPrefs.SetInt("powerLv",powerLv);
         PlayerPrefs.SetInt("foodLv", foodLv);
-        PlayerPrefs.SetFloat("lastEatTime", (float)lastEatTime);
+        PlayerPrefs.SetString("lastEatTime", lastEatTime.ToString());
         PlayerPrefs.SetFloat("powerNum", curPowerNum);
  
     }
@@ -419,7 +419,7 @@ class PlayerData
         CoinNum = PlayerPrefs.GetInt("coinNum", CoinNum);
         kgLv = PlayerPrefs.GetInt("kgLv", kgLv);
         powerLv = PlayerPrefs.GetInt("powerLv", powerLv);
-        lastEatTime = PlayerPrefs.GetFloat("lastEatTime", (float)lastEatTime);
+        lastEatTime = double.Parse(PlayerPrefs.GetString("lastEatTime", lastEatTime.ToString()));
         curPowerNum = PlayerPrefs.GetFloat("powerNum", curPowerNum);
         foodLv = PlayerPrefs.GetInt("foodLv", foodLv);
     }

@@ -26,32 +26,32 @@ namespace Util.StaticExtends
     /// </summary>
     public static class NumberExtends
     {
-        public static string ToFormat(this byte value, int digits) { return ((ulong)value).ToFormat(digits); }
-        public static string ToFormat(this ushort value, int digits) { return ((ulong)value).ToFormat(digits); }
-        public static string ToFormat(this uint value, int digits) { return ((ulong)value).ToFormat(digits); }
-        public static string ToFormat(this ulong value, int digits) { return UtilMgr.Number.ToFormat(value, digits); }
-        public static string ToFormat(this sbyte value, int digits) { return ((long)value).ToFormat(digits); }
-        public static string ToFormat(this short value, int digits) { return ((long)value).ToFormat(digits); }
-        public static string ToFormat(this int value, int digits) { return ((long)value).ToFormat(digits); }
-        public static string ToFormat(this long value, int digits) { return UtilMgr.Number.ToFormat(value, digits); }
+        public static string ToFormat(this byte value, int digits) => ((ulong)value).ToFormat(digits);
+        public static string ToFormat(this ushort value, int digits) => ((ulong)value).ToFormat(digits);
+        public static string ToFormat(this uint value, int digits) => ((ulong)value).ToFormat(digits);
+        public static string ToFormat(this ulong value, int digits) => UtilMgr.Number.ToFormat(value, digits);
+        public static string ToFormat(this sbyte value, int digits) => ((long)value).ToFormat(digits);
+        public static string ToFormat(this short value, int digits) => ((long)value).ToFormat(digits);
+        public static string ToFormat(this int value, int digits) => ((long)value).ToFormat(digits);
+        public static string ToFormat(this long value, int digits) => UtilMgr.Number.ToFormat(value, digits);
 
-        public static string ToFillZero(this byte value, int digits) { return ((ulong)value).ToFillZero(digits); }
-        public static string ToFillZero(this ushort value, int digits) { return ((ulong)value).ToFillZero(digits); }
-        public static string ToFillZero(this uint value, int digits) { return ((ulong)value).ToFillZero(digits); }
-        public static string ToFillZero(this ulong value, int digits) { return ((decimal)value).ToFillZero(digits); }
-        public static string ToFillZero(this sbyte value, int digits) { return ((long)value).ToFillZero(digits); }
-        public static string ToFillZero(this short value, int digits) { return ((long)value).ToFillZero(digits); }
-        public static string ToFillZero(this int value, int digits) { return ((long)value).ToFillZero(digits); }
-        public static string ToFillZero(this long value, int digits) { return ((decimal)value).ToFillZero(digits); }
+        public static string ToFillZero(this byte value, int digits) => ((ulong)value).ToFillZero(digits);
+        public static string ToFillZero(this ushort value, int digits) => ((ulong)value).ToFillZero(digits);
+        public static string ToFillZero(this uint value, int digits) => ((ulong)value).ToFillZero(digits);
+        public static string ToFillZero(this ulong value, int digits) => ((decimal)value).ToFillZero(digits);
+        public static string ToFillZero(this sbyte value, int digits) => ((long)value).ToFillZero(digits);
+        public static string ToFillZero(this short value, int digits) => ((long)value).ToFillZero(digits);
+        public static string ToFillZero(this int value, int digits) => ((long)value).ToFillZero(digits);
+        public static string ToFillZero(this long value, int digits) => ((decimal)value).ToFillZero(digits);
 
-        public static string ToFormatRound(this float value, int digits) { return ((decimal)value).ToFormatRound(digits); }
-        public static string ToFormatRound(this double value, int digits) { return ((decimal)value).ToFormatRound(digits); }
-        public static string ToFormatFloor(this float value, int digits) { return ((decimal)value).ToFormatFloor(digits); }
-        public static string ToFormatFloor(this double value, int digits) { return ((decimal)value).ToFormatFloor(digits); }
-        public static string ToFormatCeil(this float value, int digits) { return ((decimal)value).ToFormatCeil(digits); }
-        public static string ToFormatCeil(this double value, int digits) { return ((decimal)value).ToFormatCeil(digits); }
-        public static string ToFillZero(this float value, int digits) { return ((decimal)value).ToFillZero(digits); }
-        public static string ToFillZero(this double value, int digits) { return ((decimal)value).ToFillZero(digits); }
+        public static string ToFormatRound(this float value, int digits) => ((decimal)value).ToFormatRound(digits);
+        public static string ToFormatRound(this double value, int digits) => ((decimal)value).ToFormatRound(digits);
+        public static string ToFormatFloor(this float value, int digits) => ((decimal)value).ToFormatFloor(digits);
+        public static string ToFormatFloor(this double value, int digits) => ((decimal)value).ToFormatFloor(digits);
+        public static string ToFormatCeil(this float value, int digits) => ((decimal)value).ToFormatCeil(digits);
+        public static string ToFormatCeil(this double value, int digits) => ((decimal)value).ToFormatCeil(digits);
+        public static string ToFillZero(this float value, int digits) => ((decimal)value).ToFillZero(digits);
+        public static string ToFillZero(this double value, int digits) => ((decimal)value).ToFillZero(digits);
 
         /// <summary>
         /// 四舍六入五成双
