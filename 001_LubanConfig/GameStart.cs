@@ -100,7 +100,7 @@ public static class GameStart
     }
 
     /// <summary>
-    /// 激活且没有被缩放到 0 的节点才在屏幕上
+    /// 节点及其父节点都没有被缩放到 0 才在屏幕上（激活与否由 FindObjectsOfType 筛选）
     /// </summary>
     static bool IsShown(Transform node)
     {

@@ -29,8 +29,14 @@ public class GameTests
         foreach (string pref in prefs)
         {
             string[] pair = pref.Split('=');
-            PlayerPrefs.SetFloat(pair[0], float.Parse(pair[1]));
-            PlayerPrefs.SetInt(pair[0], int.Parse(pair[1]));
+            if (pair[0] == "powerNum")
+            {
+                PlayerPrefs.SetFloat(pair[0], float.Parse(pair[1]));
+            }
+            else
+            {
+                PlayerPrefs.SetInt(pair[0], int.Parse(pair[1]));
+            }
         }
         Boot("wait 25");
     }
@@ -140,11 +146,12 @@ public class GameTests
         Assert.Equal(65, Data.curPowerNum);
         Assert.Equal("00:27", Logic.player.downTimeTxt.text);
         Assert.Equal("dahulu", Effect.clip.name);
-        Assert.True(Effect.loop);
+        Assert.True(Effect.loop && Effect.isPlaying);
         Do("wait 9");
         Assert.Equal(100, Data.curPowerNum);
         Assert.False(Data.isStart);
         Assert.Equal("idle", Data.state);
+        Assert.False(Effect.isPlaying);
         Assert.False(Logic.player.downTimeTxt.gameObject.activeSelf);
         Assert.Equal("开始", Logic.powerBtnTxt.text);
         Assert.False(Logic.btnStart.interactable);
@@ -296,6 +303,21 @@ public class GameTests
         Assert.True(SDKManager.SystemPermissions((Func<SDK.ISDK.ISystemPermissions, bool>)(p => p != null)));
         Assert.False(SDKManager.SystemPermissions((Func<SDK.ISDK.ISystemPermissions, bool>)(p => throw new InvalidOperationException("denied"))));
         Assert.Contains("Error: 调用SDK$系统权限 发生错误", mLog.ToString());
+
+        typeof(SDKManager).GetField("sSdk", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new BarePlatformSDK());
+        Assert.Null(SDKManager.PrivacyPolicy((Func<SDK.ISDK.IPrivacyPolicy, object>)(p => "ok")));
+        Assert.Contains("Warning: 当前平台不支持$隐私策略 功能", mLog.ToString());
+    }
+
+    /// <summary>
+    /// 没有隐私策略与系统权限的平台
+    /// </summary>
+    private class BarePlatformSDK : ABS_SDK
+    {
+        public override System.Collections.IEnumerator Init()
+        {
+            yield break;
+        }
     }
 
     [Fact]

@@ -172,7 +172,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime => 1f / Engine.FRAME_RATE;
-        public static float time => Engine.sFrame * deltaTime;
     }
 
     public class WaitForSeconds

@@ -105,11 +105,6 @@ namespace UnityEngine
             }
             return result.ToArray();
         }
-
-        public override string ToString()
-        {
-            return name;
-        }
     }
 
     public sealed class GameObject : Object
@@ -131,7 +126,7 @@ namespace UnityEngine
 
         public bool activeSelf => mIsActive;
         public bool activeInHierarchy => mIsActive && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-        public bool active { get => activeInHierarchy; set => SetActive(value); }
+        public bool active => activeInHierarchy;
 
         public void SetActive(bool value)
         {
@@ -199,7 +194,7 @@ namespace UnityEngine
             set => localPosition = mParent == null ? value : value - mParent.position;
         }
 
-        public Transform parent { get => mParent; set => SetParent(value, true); }
+        public Transform parent => mParent;
         public int childCount => mChildren.Count;
 
         public Transform GetChild(int index)
