@@ -227,11 +227,8 @@ namespace UnityEngine
                         continue;
                     }
                     mIsWaitEndOfFrame = current is WaitForEndOfFrame;
-                    mWakeFrame = Engine.sFrame + (mIsWaitEndOfFrame ? 0 : 1);
-                    if (current is WaitForSeconds)
-                    {
-                        mWakeFrame = Engine.sFrame + Engine.ToFrames(((WaitForSeconds)current).mSeconds);
-                    }
+                    WaitForSeconds wait = current as WaitForSeconds;
+                    mWakeFrame = Engine.sFrame + (wait != null ? Engine.ToFrames(wait.mSeconds) : mIsWaitEndOfFrame ? 0 : 1);
                     return true;
                 }
             }
