@@ -235,6 +235,8 @@ public class GameTests
         Assert.Equal(40, Data.CoinNum);
         Assert.Equal(1, Data.Lv);
         Assert.Equal("力量Lv.2", Find<Text>("PowerItem/PowerTxt").text);
+        Assert.Equal("90", Find<Text>("BtnPowerUp/CoinNum").text);
+        Assert.False(Find<Button>("BtnPowerUp").interactable);
         Do("click BtnKgUp", "wait 0.5");
         Assert.Equal(0, Data.CoinNum);
         Assert.Equal(2, Data.Lv);
@@ -248,6 +250,21 @@ public class GameTests
         Do("wait 2");
         Assert.Equal(163, exeBar.padding.z);
         Assert.False(Find<Button>("BtnKgUp").interactable);
+    }
+
+    [Fact]
+    public void UpgradesStopAtTheTopLevel()
+    {
+        Launch("coinNum=5000", "kgLv=6", "powerLv=6", "foodLv=6", "powerNum=50");
+        Do("click BtnFitness", "wait 1.2", "click BtnPowerUp", "click BtnKgUp");
+        Assert.False(Find<Button>("BtnPowerUp").interactable);
+        Assert.False(Find<Button>("BtnKgUp").interactable);
+        Do("click BtnFood", "wait 1.2", "click BtnFoodUp");
+        Assert.False(Find<Button>("BtnFoodUp").interactable);
+        Assert.Equal(6, Data.powerLv);
+        Assert.Equal(6, Data.kgLv);
+        Assert.Equal(6, Data.foodLv);
+        Assert.Equal(5000, Data.CoinNum);
     }
 
     [Fact]

@@ -83,8 +83,8 @@ public class FitnessNode : MonoBehaviour
 
         powerTxt.text = "力量Lv." + PlayerData.instance.powerLv;
         kgTxt.text = "重量Lv." + PlayerData.instance.kgLv;
-        powerUpTxt.text = PlayerData.instance.curLevelConfig.strength_cost + "";
-        kgUpTxt.text = PlayerData.instance.curLevelConfig.weight_cost + "";
+        powerUpTxt.text = PlayerData.instance.GetLevelInfo(PlayerData.instance.powerLv).strength_cost + "";
+        kgUpTxt.text = PlayerData.instance.GetLevelInfo(PlayerData.instance.kgLv).weight_cost + "";
     }
 
 
