@@ -265,6 +265,11 @@ public class GameTests
         Assert.Equal(6, Data.kgLv);
         Assert.Equal(6, Data.foodLv);
         Assert.Equal(5000, Data.CoinNum);
+        Launch("coinNum=2147483647", "kgLv=6", "powerLv=6", "foodLv=6", "powerNum=50");
+        Do("click BtnFitness", "wait 1.2", "click BtnPowerUp", "click BtnKgUp", "click BtnFood", "wait 1.2", "click BtnFoodUp");
+        Assert.Equal("健身传奇", Find<Text>("Top/UserName").text);
+        Assert.Equal(6, Data.foodLv);
+        Assert.Equal(int.MaxValue, Data.CoinNum);
     }
 
     [Fact]

@@ -215,7 +215,7 @@ class PlayerData
     {
         //升级
         int needCoin = GetFoodUpLvNeedCoin();
-        if (needCoin > CoinNum)
+        if (needCoin > CoinNum || GetLevelInfo(foodLv + 1) == null)
         {
             return false;
         }
@@ -243,7 +243,7 @@ class PlayerData
     public bool CheckPowerUpLv()
     {
         var curpowerLvConfig = GetLevelInfo(powerLv);
-        if (curpowerLvConfig == null)
+        if (curpowerLvConfig == null || GetLevelInfo(powerLv + 1) == null)
         {
             return false;
         }
@@ -258,7 +258,7 @@ class PlayerData
     public bool CheckKgLv()
     {
         var curKgLvConfig = GetLevelInfo(kgLv);
-        if (curKgLvConfig == null)
+        if (curKgLvConfig == null || GetLevelInfo(kgLv + 1) == null)
         {
             return false;
         }
