@@ -95,8 +95,8 @@ class PlayerData
 
     public LevelInfo GetLevelInfo(int lv)
     {
-        var csfgw = ConfigTool.GetConfig<LevelInfoList>(ConfigKey.LevelInfo);
-        foreach (var item in csfgw.dataList)
+        var levelInfoList = ConfigTool.GetConfig<LevelInfoList>(ConfigKey.LevelInfo);
+        foreach (var item in levelInfoList.dataList)
         {
             if (item.id == lv)
             {
@@ -108,8 +108,8 @@ class PlayerData
 
     public ConstConfig GeConstConfigInfo(int id)
     {
-        var pkConfig = ConfigTool.GetConfig<ConstConfigList>(ConfigKey.ConstConfig);
-        foreach (var item in pkConfig.dataList)
+        var constConfigList = ConfigTool.GetConfig<ConstConfigList>(ConfigKey.ConstConfig);
+        foreach (var item in constConfigList.dataList)
         {
             if (item.id == id)
             {
@@ -224,8 +224,8 @@ class PlayerData
         foodLv++;
         updateUserInfoEvent();
         UpdateCoinEvent();
-        int atkPowerValue = Convert.ToInt32(GeConstConfigInfo(4).args[0]);
-        UpdatePowerNum(atkPowerValue);
+        int addPowerValue = Convert.ToInt32(GeConstConfigInfo(4).args[0]);
+        UpdatePowerNum(addPowerValue);
         return true;
     }
 
@@ -308,7 +308,7 @@ class PlayerData
     public int GetFitnessPower()
     {
         int kgDValue = kgLv-powerLv;
-        int fitnessRewardValue = Convert.ToInt32(GeConstConfigInfo(3).args[0]);
+        int fitnessPowerValue = Convert.ToInt32(GeConstConfigInfo(3).args[0]);
         if (kgDValue>0)
         {
             //说明重量比体力大，因此根据这个计算扣减的体力
@@ -320,9 +320,9 @@ class PlayerData
             }
             //获取对应的配置
             float value = Convert.ToInt32(configList[index]) / 100.0f;
-            fitnessRewardValue = Convert.ToInt32(fitnessRewardValue + (fitnessRewardValue * value));
+            fitnessPowerValue = Convert.ToInt32(fitnessPowerValue + (fitnessPowerValue * value));
         }
-        return fitnessRewardValue;
+        return fitnessPowerValue;
     }
 
     public void ReduceFitnessPower()
