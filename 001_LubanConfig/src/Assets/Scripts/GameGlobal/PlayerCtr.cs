@@ -36,7 +36,7 @@ public class PlayerCtr : MonoBehaviour
 
     public void IntiState(int roomId)
     {
-        GetAnimator().transform.DORotate(new Vector3(0,0,0),0.1f);
+        GetAnimator().transform.DORotate(Vector3.zero,0.1f);
         downTimeTxt.gameObject.SetActive(false);
         if (roomId == 1 && PlayerData.instance.GetIsFullPower() == false)
         {
@@ -212,7 +212,7 @@ public class PlayerCtr : MonoBehaviour
     private void BackZhenmian()
     {
         animatorList[mCurAnimatorIndex].transform.position = ToolUI.GetCurPlayerRoomPos(EneumRoomId.eRoom);
-        GetAnimator().transform.DORotate(new Vector3(0, 0, 0), 0.1f);
+        GetAnimator().transform.DORotate(Vector3.zero, 0.1f);
 
     }
 
